@@ -149,9 +149,8 @@ public class PlayerControllerKnockOut : MonoBehaviour
         // Cash is paid before the win or loss is decided, so a stage-5 loss still adds 100.
         Score();
 
-        // Runs when the stage is below 5 or CompetitatorCars is 0. The later block at 164 also
-        // runs when CompetitatorCars is 0, so on stages 1–4 with that value 0 the complete panel
-        // is swapped for the five panel and LifeGiven runs twice.
+        // Runs when the stage is below 5 or CompetitatorCars is 0. On a won stage 5 the later block
+        // then swaps the complete panel for the five panel and LifeGiven runs again.
         if (PlayerPrefs.GetInt("LevelKnockOut") < 5 || PlayerPrefs.GetInt("CompetitatorCars") ==0)
         {
             // MissionCheckKnockOut only moves forward when the stage just cleared is the highest
@@ -185,7 +184,7 @@ public class PlayerControllerKnockOut : MonoBehaviour
             LevelFailedPanel.SetActive(true);
         }
 
-        if (PlayerPrefs.GetInt("LevelKnockOut") == 5 || PlayerPrefs.GetInt("CompetitatorCars") == 0)
+        if (PlayerPrefs.GetInt("LevelKnockOut") == 5 && PlayerPrefs.GetInt("CompetitatorCars") == 0)
         {
             if (PlayerPrefs.GetInt("MissionCheckKnockOut") == PlayerPrefs.GetInt("LevelKnockOut"))
             {

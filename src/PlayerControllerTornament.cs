@@ -196,7 +196,7 @@ public class PlayerControllerTornament : MonoBehaviour {
 
         // This is a separate check, not an else, so it is tested after the branch above regardless
         // of which way that branch went.
-        if (PlayerPrefs.GetInt("LevelTornament") == 5 || PlayerPrefs.GetInt("CompetitatorCars") == 0)
+        if (PlayerPrefs.GetInt("LevelTornament") == 5 && PlayerPrefs.GetInt("CompetitatorCars") == 0)
         {
             if (PlayerPrefs.GetInt("MissionCheckTornament") == PlayerPrefs.GetInt("LevelTornament"))
             {
