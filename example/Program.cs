@@ -34,7 +34,8 @@ public static class Program
 		race.Skip.onClick.Invoke();
 		Show("Skip", race);
 		Host.Advance(7);
-		Show("Countdown over, rival C1 driving: " + race.Levels[0].transform.Find("C1").GetComponent<RCC_AICarController>().enabled, race);
+		Show("Countdown over", race);
+		Console.WriteLine("Rival C1 driving: " + race.Levels[0].transform.Find("C1").GetComponent<RCC_AICarController>().enabled);
 		GameObject finish = new GameObject("Finish") { tag = "Finish" };
 		race.gameObject.SendMessage("OnTriggerEnter", finish.AddComponent<Collider>());
 		Host.Advance(2);

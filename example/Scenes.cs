@@ -43,10 +43,7 @@ public static class Scenes
 		Nest(menu.SettingPanel, menu.Steering, menu.Touch, menu.Tilt);
 		Nest(menu.CashWindow, menu.CashText.gameObject);
 		Nest(menu.LivesWindow, menu.LivesText.gameObject);
-		foreach (GameObject shown in new[] { menu.MainPanel, menu.AvengerRace, menu.NextButton, menu.Steering, menu.CashText.gameObject, menu.LivesText.gameObject })
-		{
-			shown.SetActive(true);
-		}
+		Activate(menu.MainPanel, menu.AvengerRace, menu.NextButton, menu.Steering);
 		return menu;
 	}
 
@@ -89,10 +86,7 @@ public static class Scenes
 		ui.MainCanvas = canvas;
 		Fill(ui);
 		Nest(car, ui.Monster, ui.AvengerRace, ui.Bullet350, ui.Forcez, ui.Dfire);
-		foreach (GameObject shown in new[] { ui.Monster, ui.AvengerRace, ui.Bullet350, ui.Forcez, ui.Dfire })
-		{
-			shown.SetActive(true);
-		}
+		Activate(ui.Monster, ui.AvengerRace, ui.Bullet350, ui.Forcez, ui.Dfire);
 		Child("Replay", ui.LevelFailedPanel).AddComponent<Button>();
 		foreach (string panel in new[] { "LevelCompletePanel", "LevelCompleteTenPanel", "LevelCompletePanelFive" })
 		{
@@ -188,6 +182,14 @@ public static class Scenes
 		foreach (GameObject child in children)
 		{
 			child.transform.parent = parent.transform;
+		}
+	}
+
+	static void Activate(params GameObject[] objects)
+	{
+		foreach (GameObject gameObject in objects)
+		{
+			gameObject.SetActive(true);
 		}
 	}
 
