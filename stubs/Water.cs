@@ -4,19 +4,15 @@ using UnityEngine;
 
 namespace UnityStandardAssets.Water
 {
-	public class PlanarReflection : MonoBehaviour
+	public class PlanarReflection : WaterPart
 	{
-		public Transform renderedTile;
-		public Camera renderingCamera;
-
-		public void WaterTileBeingRendered(Transform tr, Camera currentCam)
-		{
-			renderedTile = tr;
-			renderingCamera = currentCam;
-		}
 	}
 
-	public class WaterBase : MonoBehaviour
+	public class WaterBase : WaterPart
+	{
+	}
+
+	public abstract class WaterPart : MonoBehaviour
 	{
 		public Transform renderedTile;
 		public Camera renderingCamera;
