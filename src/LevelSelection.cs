@@ -126,7 +126,7 @@ public class LevelSelection : MonoBehaviour
 			AdsManager.Instance.ShowBannerAtTop();
 			AdsManager.Instance.nativeadddestroy();
 		}
-		if (PlayerPrefs.GetInt("LevelTornament") == 1 && PlayerPrefs.GetInt("MissionCheckKnockOut") == 0)
+		if (PlayerPrefs.GetInt("LevelKnockOut") == 1 && PlayerPrefs.GetInt("MissionCheckKnockOut") == 0)
 		{
 			PlayerPrefs.SetInt("MissionCheckKnockOut", 1);
 		}
@@ -308,6 +308,9 @@ public class LevelSelection : MonoBehaviour
             else if (PlayerPrefs.GetInt("Tees") == 1)
             {
                 NextButton.SetActive(true);
+                LockImage.SetActive(false);
+                BeesBuyButton.SetActive(false);
+                BessHazar.SetActive(false);
 
             }
 
@@ -334,6 +337,9 @@ public class LevelSelection : MonoBehaviour
             else if (PlayerPrefs.GetInt("Chalees") == 1)
             {
                 NextButton.SetActive(true);
+                LockImage.SetActive(false);
+                TeesBuyButton.SetActive(false);
+                TeesHazar.SetActive(false);
 
             }
 
@@ -360,6 +366,9 @@ public class LevelSelection : MonoBehaviour
             else if (PlayerPrefs.GetInt("Pachas") == 1)
             {
                 NextButton.SetActive(true);
+                LockImage.SetActive(false);
+                ChaleesHazar.SetActive(false);
+                ChaleesBuyButton.SetActive(false);
 
             }
 
@@ -375,8 +384,8 @@ public class LevelSelection : MonoBehaviour
             PlayerPrefs.SetInt("Cash", Coins);
             CashText.text = PlayerPrefs.GetInt("Cash").ToString();
             PlayerPrefs.SetInt("Bees", 1);
-            Destroy(BessHazar);
-            Destroy(BeesBuyButton);
+            BessHazar.SetActive(false);
+            BeesBuyButton.SetActive(false);
             LockImage.SetActive(false);
             NextButton.SetActive(true);
         }
@@ -395,8 +404,8 @@ public class LevelSelection : MonoBehaviour
             PlayerPrefs.SetInt("Cash", Coins);
             CashText.text = PlayerPrefs.GetInt("Cash").ToString();
             PlayerPrefs.SetInt("Tees", 1);
-            Destroy(TeesHazar);
-            Destroy(TeesBuyButton);
+            TeesHazar.SetActive(false);
+            TeesBuyButton.SetActive(false);
             LockImage.SetActive(false);
             NextButton.SetActive(true);
         }
@@ -415,8 +424,8 @@ public class LevelSelection : MonoBehaviour
             PlayerPrefs.SetInt("Cash", Coins);
             CashText.text = PlayerPrefs.GetInt("Cash").ToString();
             PlayerPrefs.SetInt("Chalees", 1);
-            Destroy(ChaleesHazar);
-            Destroy(ChaleesBuyButton);
+            ChaleesHazar.SetActive(false);
+            ChaleesBuyButton.SetActive(false);
             LockImage.SetActive(false);
             NextButton.SetActive(true);
         }
@@ -435,8 +444,8 @@ public class LevelSelection : MonoBehaviour
             PlayerPrefs.SetInt("Cash", Coins);
             CashText.text = PlayerPrefs.GetInt("Cash").ToString();
             PlayerPrefs.SetInt("Pachas", 1);
-            Destroy(PachasHazar);
-            Destroy(PachasBuyButton);
+            PachasHazar.SetActive(false);
+            PachasBuyButton.SetActive(false);
             LockImage.SetActive(false);
             NextButton.SetActive(true);
         }

@@ -149,9 +149,9 @@ public class PlayerControllerKnockOut : MonoBehaviour
         // Cash is paid before the win or loss is decided, so a stage-5 loss still adds 100.
         Score();
 
-        // Runs when the stage is below 5 or CompetitatorCars is 0. On a won stage 5 the later block
-        // then swaps the complete panel for the five panel and LifeGiven runs again.
-        if (PlayerPrefs.GetInt("LevelKnockOut") < 5 || PlayerPrefs.GetInt("CompetitatorCars") ==0)
+        // Runs when the stage is below 5. Stage 5 is decided by CompetitatorCars below: a win shows
+        // the five panel in place of the complete panel.
+        if (PlayerPrefs.GetInt("LevelKnockOut") < 5)
         {
             // MissionCheckKnockOut only moves forward when the stage just cleared is the highest
             // unlocked one. Replaying an earlier stage leaves it unchanged, e.g. check 3 and stage

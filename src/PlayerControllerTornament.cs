@@ -98,7 +98,7 @@ public class PlayerControllerTornament : MonoBehaviour {
         Button btn = Skip.GetComponent<Button>();
         btn.onClick.AddListener(OnCliCkSkip);
         Button btn1 = Yes.GetComponent<Button>();
-        btn.onClick.AddListener(OnYes);
+        btn1.onClick.AddListener(OnYes);
         LivesText.text = PlayerPrefs.GetInt("Live").ToString();
     }
 
@@ -162,8 +162,8 @@ public class PlayerControllerTornament : MonoBehaviour {
     {
         yield return new WaitForSeconds(1f);
         Score();
-        // Levels 1–4 always take this branch. Level 5 takes it only while "CompetitatorCars" is 0.
-        if (PlayerPrefs.GetInt("LevelTornament") < 5 || PlayerPrefs.GetInt("CompetitatorCars")== 0)
+        // Levels 1–4 always take this branch. Level 5 is decided by "CompetitatorCars" below.
+        if (PlayerPrefs.GetInt("LevelTornament") < 5)
         {
             // Progress only advances when this is the furthest unlocked level. With MissionCheck
             // at 3, replaying level 2 leaves it at 3, while finishing level 3 sets it to 4.

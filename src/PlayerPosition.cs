@@ -178,6 +178,9 @@ public class PlayerPosition : MonoBehaviour {
 		// If current waypoint reached, set the next waypoint.
 		if (position.magnitude < nextWaypointPassRadius) {
 			currentWaypoint++;
+			// Past the last waypoint the count goes on from the first, as on a new lap.
+			if (currentWaypoint == waypointsContainer.waypoints.Count)
+				currentWaypoint = 0;
 			// totalWaypointPassed only grows, and Update compares it against the AI totals.
 			totalWaypointPassed++;
 				wrongShwon = false;

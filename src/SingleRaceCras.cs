@@ -29,6 +29,9 @@ public class SingleRaceCras : MonoBehaviour
 
     IEnumerator Fail()
     {
+                // One crash fails once, however many triggers the car's colliders enter.
+                if (!enabled) yield break;
+                enabled = false;
                 int Lives = PlayerPrefs.GetInt("Live");
                 Lives -= 1;
                 PlayerPrefs.SetInt("Live", Lives);

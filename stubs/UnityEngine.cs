@@ -89,10 +89,14 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Sends OnEnable or OnDisable to this object's enabled MonoBehaviours when the object
-		/// becomes active or inactive.
+		/// becomes active or inactive. A destroyed object can no longer be set.
 		/// </summary>
 		public void SetActive(bool value)
 		{
+			if (destroyed)
+			{
+				throw new MissingReferenceException(name + " has been destroyed");
+			}
 			bool was = activeInHierarchy;
 			active = value;
 			if (was != activeInHierarchy)
@@ -448,6 +452,13 @@ namespace UnityEngine
 	public static class AudioListener
 	{
 		public static float volume = 1;
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message)
+		{
+		}
 	}
 
 	public static class Debug

@@ -121,9 +121,19 @@ public class MainMenuTests : Fresh
 		}
 		Assert.False(menu.PachasHazar.activeSelf || menu.PachasBuyButton.activeSelf);
 
-		PlayerPrefs.SetInt("Bees", 1);
+		PlayerPrefs.SetInt("Cash", 5000);
+		PlayerPrefs.SetInt("Chalees", 1);
 		menu.OnBikeSelect();
+		menu.OnBuyClick20000();
+		menu.OnBikeSelect();
+		Assert.True(menu.TeesBuyButton.activeSelf && menu.LockImage.activeSelf);
+		menu.OnBikeSelect();
+		Assert.False(menu.TeesBuyButton.activeSelf || menu.TeesHazar.activeSelf || menu.LockImage.activeSelf);
 		Assert.True(menu.NextButton.activeSelf);
+		menu.OnBikeSelect();
+		menu.OnBuyClick50000();
+		menu.OnBikeSelect();
+		Assert.True(menu.AvengerRace.activeSelf && menu.NextButton.activeSelf);
 	}
 
 	[Theory]

@@ -156,6 +156,7 @@ public class RaceTests : Fresh
 		PlayerPrefs.SetInt("Live", 3);
 		PlayerController race = (PlayerController)Scenes.Load("SingleRace");
 		Child(race.Levels[0], "C1").SendMessage("OnTriggerEnter", Trigger("Finish"));
+		Child(race.Levels[0], "C1").SendMessage("OnTriggerEnter", Trigger("Floor"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Live"));
 		Assert.False(race.Player.GetComponent<RCC_CarControllerV3>().enabled);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, race.Player.GetComponent<Rigidbody>().constraints);
@@ -234,7 +235,7 @@ public class RaceTests : Fresh
 		}
 		else
 		{
-			Assert.True(level == 5 || PlayerPrefs.GetInt("Live") == 4);
+			Assert.Equal(4, PlayerPrefs.GetInt("Live"));
 			foreach (string rival in new[] { "C1", "C2", "C3" })
 			{
 				Assert.False(Child(map, rival).GetComponent<CompScriptRacingCars>().enabled);
@@ -288,20 +289,20 @@ public class RaceTests : Fresh
 		car.SendMessage("Update");
 		Assert.Equal("2/3", position.PositionText.text);
 
-		foreach (int z in new[] { 8, 18, 28 })
+		foreach (int z in new[] { 8, 18, 28, 8 })
 		{
 			car.transform.position = new Vector3(1, 0, z);
 			car.SendMessage("FixedUpdate");
 			car.SendMessage("Update");
 		}
-		Assert.Equal(3, position.totalWaypointPassed);
+		Assert.Equal(4, position.totalWaypointPassed);
 		Assert.Equal("1/3", position.PositionText.text);
 
 		controller.canControl = false;
-		rivals[1].totalWaypointPassed = 4;
+		rivals[1].totalWaypointPassed = 5;
 		car.SendMessage("FixedUpdate");
 		car.SendMessage("Update");
-		Assert.Equal(3, position.totalWaypointPassed);
+		Assert.Equal(4, position.totalWaypointPassed);
 		Assert.Equal("2/3", position.PositionText.text);
 	}
 
