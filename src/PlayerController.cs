@@ -157,9 +157,11 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-         
+        // One fall or finish counts once, however many triggers the car's colliders enter.
+        if (!enabled) return;
         if (other.gameObject.CompareTag("Floor"))
         {
+            enabled = false;
             // A fall with lives left costs one life and still offers the failed panel with Replay.
             // For example, at Live 1 a fall leaves 0 and Replay stays usable. The next fall at 0
             // goes to the out-of-lives branch instead.
@@ -195,7 +197,7 @@ public class PlayerController : MonoBehaviour
 
         if (other.gameObject.CompareTag("Finish"))
         {
-
+            enabled = false;
           
             // Making the player's body kinematic freezes the car on the finish line so it cannot
             // fall or trigger "Floor" afterwards.

@@ -93,10 +93,12 @@ public class PlayerControllerKnockOut : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        // Touching the floor costs one life each time it happens, with no lower bound, so Live can
-        // go below zero.
+        // Touching the floor costs one life, with no lower bound, so Live can go below zero. One
+        // fall or finish counts once, however many triggers the car's colliders enter.
+        if (!enabled) return;
         if (other.gameObject.CompareTag("Floor"))
         {
+            enabled = false;
             LevelFailedPanel.SetActive(true);
 
             int LiveFinal = PlayerPrefs.GetInt("Live");
@@ -105,6 +107,7 @@ public class PlayerControllerKnockOut : MonoBehaviour
         }
         if (other.gameObject.CompareTag("Finish"))
         {
+            enabled = false;
             // Freezing the player's Rigidbody stops the car at the line before the delayed
             // Complete runs.
             Player.GetComponent<Rigidbody>().isKinematic = true;

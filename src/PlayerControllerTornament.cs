@@ -108,8 +108,11 @@ public class PlayerControllerTornament : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
+        // One fall or finish counts once, however many triggers the car's colliders enter.
+        if (!enabled) return;
         if(other.gameObject.CompareTag("Floor"))
         {
+            enabled = false;
             LevelFailedPanel.SetActive(true);
             int Lives = PlayerPrefs.GetInt("Live");
             Lives -= 1;
@@ -118,6 +121,7 @@ public class PlayerControllerTornament : MonoBehaviour {
         
         if (other.gameObject.CompareTag("Finish"))
         {
+            enabled = false;
             Player.GetComponent<Rigidbody>().isKinematic = true;
             StartCoroutine("Complete");
            

@@ -97,6 +97,8 @@ public class RaceTests : Fresh
 		PlayerController race = (PlayerController)Scenes.Load("SingleRace");
 		GameObject rival = Child(race.Levels[0], "C1");
 		race.gameObject.SendMessage("OnTriggerEnter", Trigger("Floor"));
+		race.gameObject.SendMessage("OnTriggerEnter", Trigger("Floor"));
+		Assert.False(race.NotEnoghLives.activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("Live"));
 		Assert.Equal("0", race.LivesText.text);
 		Assert.False(rival.GetComponent<SingleRaceCras>().enabled);
@@ -133,6 +135,7 @@ public class RaceTests : Fresh
 		PlayerPrefs.SetInt("Live", 5);
 		PlayerController race = (PlayerController)Scenes.Load("SingleRace");
 		GameObject shown = (GameObject)typeof(PlayerController).GetField(panel).GetValue(race);
+		race.gameObject.SendMessage("OnTriggerEnter", Trigger("Finish"));
 		race.gameObject.SendMessage("OnTriggerEnter", Trigger("Finish"));
 		Assert.Equal(unlocked, PlayerPrefs.GetInt("MissionCheck"));
 		Assert.True(race.Player.GetComponent<Rigidbody>().isKinematic);
@@ -198,6 +201,7 @@ public class RaceTests : Fresh
 		Assert.True(PlayUI(race).activeSelf);
 
 		((GameObject)race.gameObject).SendMessage("OnTriggerEnter", Trigger("Floor"));
+		((GameObject)race.gameObject).SendMessage("OnTriggerEnter", Trigger("Floor"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Live"));
 		Assert.True(((GameObject)race.LevelFailedPanel).activeSelf);
 	}
@@ -221,6 +225,7 @@ public class RaceTests : Fresh
 		{
 			Child(map, "C2").SendMessage("OnTriggerEnter", Trigger("Finish"));
 		}
+		((GameObject)race.gameObject).SendMessage("OnTriggerEnter", Trigger("Finish"));
 		((GameObject)race.gameObject).SendMessage("OnTriggerEnter", Trigger("Finish"));
 		Assert.True(((GameObject)race.Player).GetComponent<Rigidbody>().isKinematic);
 		Host.Advance(1);
