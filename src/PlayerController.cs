@@ -140,8 +140,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Button SkiptBtn = Skip.GetComponent<Button>();
-        SkiptBtn.onClick.AddListener(OnCliCkSkip);
+        Skip.onClick.AddListener(OnCliCkSkip);
         LivesText.text =  PlayerPrefs.GetInt("Live").ToString();
 
         

@@ -78,11 +78,9 @@ public class PlayerControllerKnockOut : MonoBehaviour
     private void Start()
     {
         // Listeners are added in Start, once per scene load, so clicks are never doubled.
-        var button = Skip.GetComponent<Button>();
-        button.onClick.AddListener(OnCliCkSkip);
+        Skip.onClick.AddListener(OnCliCkSkip);
 
-        var button1 = Yes.GetComponent<Button>();
-        button1.onClick.AddListener(OnYes);
+        Yes.onClick.AddListener(OnYes);
         // Shows the lives stored at load time. Later changes to Live in this class do not refresh
         // this text.
         LivesText.text = PlayerPrefs.GetInt("Live").ToString();

@@ -95,10 +95,8 @@ public class PlayerControllerTornament : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        Button btn = Skip.GetComponent<Button>();
-        btn.onClick.AddListener(OnCliCkSkip);
-        Button btn1 = Yes.GetComponent<Button>();
-        btn1.onClick.AddListener(OnYes);
+        Skip.onClick.AddListener(OnCliCkSkip);
+        Yes.onClick.AddListener(OnYes);
         LivesText.text = PlayerPrefs.GetInt("Live").ToString();
     }
 

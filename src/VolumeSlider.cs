@@ -16,6 +16,6 @@ public class VolumeSlider : MonoBehaviour
 	void Update()
     {
 		mysound = sounds.value;
-		AudioListener.volume = (float)mysound;
+		AudioListener.volume = mysound;
 	}
 }
