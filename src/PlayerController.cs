@@ -184,7 +184,7 @@ public class PlayerController : MonoBehaviour
                 // Writes 0 back even though the value is already 0. Then it shows the out-of-lives
                 // sequence instead of removing another life.
                 PlayerPrefs.SetInt("Live", 0);
-                StartCoroutine("Faileddddd");
+                StartCoroutine("OutOfLives");
             }
             else
             {
@@ -224,7 +224,7 @@ public class PlayerController : MonoBehaviour
     /// Shows the out-of-lives message for 2 seconds and then the failed panel with Replay made
     /// non-interactive. The player cannot restart the level without lives.
     /// </summary>
-    IEnumerator Faileddddd()
+    IEnumerator OutOfLives()
     {
         NotEnoghLives.SetActive(true);
         yield return new WaitForSeconds(2);
@@ -264,11 +264,11 @@ public class PlayerController : MonoBehaviour
     {
         int life = 1;
 
-        int SaveScore = PlayerPrefs.GetInt("Live", 0);
+        int SaveLife = PlayerPrefs.GetInt("Live", 0);
 
-        SaveScore = SaveScore + life;
+        SaveLife = SaveLife + life;
 
-        PlayerPrefs.SetInt("Live", SaveScore);
+        PlayerPrefs.SetInt("Live", SaveLife);
     }
     /// <summary>
     /// Waits 2 seconds after the finish, then pays the reward and grants the life before showing

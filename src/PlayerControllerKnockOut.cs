@@ -120,9 +120,9 @@ public class PlayerControllerKnockOut : MonoBehaviour
     {
         int score = 100;
 
-        int Score1 = PlayerPrefs.GetInt("Cash", 0);
-        Score1 = Score1 + score;
-        PlayerPrefs.SetInt("Cash", Score1);
+        int total = PlayerPrefs.GetInt("Cash", 0);
+        total = total + score;
+        PlayerPrefs.SetInt("Cash", total);
         // Shows this stage's reward, not the new cash total.
         TotalText.text = score.ToString();
     }
@@ -130,12 +130,12 @@ public class PlayerControllerKnockOut : MonoBehaviour
     void LifeGiven()
     {
 
-        int Score2 = 1;
+        int LiveGiven = 1;
 
         // Live defaults to 0 when it was never stored, so a first win gives 1.
-        int Score = PlayerPrefs.GetInt("Live", 0);
-         Score = Score + Score2;
-        PlayerPrefs.SetInt("Live", Score);
+        int Live = PlayerPrefs.GetInt("Live", 0);
+         Live = Live + LiveGiven;
+        PlayerPrefs.SetInt("Live", Live);
     }
 
     /// <summary>

@@ -22,14 +22,14 @@ public class PlayerPosition : MonoBehaviour {
 	private NavMeshAgent navigator;
 	private GameObject navigatorObject;
 	private int time;
-	private float resltMAg;
-	private bool increAded;
-	private bool increAded1;
-	private bool increAded2;
-	private bool increAded3;
-	private bool increAded4;
-	private bool increAded5;
-	private bool wrongShwon; 
+	private float resultMagnitude;
+	private bool incrementAdded;
+	private bool incrementAdded1;
+	private bool incrementAdded2;
+	private bool incrementAdded3;
+	private bool incrementAdded4;
+	private bool incrementAdded5;
+	private bool wrongShown; 
 	void Start () {
 		carController = GetComponent<RCC_CarControllerV3> ();
 		waypointsContainer = FindObjectOfType (typeof(RCC_AIWaypointsContainer)) as RCC_AIWaypointsContainer;
@@ -58,94 +58,94 @@ public class PlayerPosition : MonoBehaviour {
 			// the player and down once when the player passes it back. Equal counts change
 			// nothing. Only 1 to 4 AI cars are handled; with more, posi stays 1.
 			if (AICars.Length == 1){
-			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == false){
+			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == false){
 				posi = posi + 1;
-				increAded = true;
+				incrementAdded = true;
 			}
-				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == true){
-					increAded = false;
+				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == true){
+					incrementAdded = false;
 					posi = posi - 1;
 					Debug.Log (posi);
 				}
 		}
 			if (AICars.Length == 2){
-			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == false){
+			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == false){
 				posi = posi + 1;
-				increAded = true;
+				incrementAdded = true;
 			}
-				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == true){
-					increAded = false;
+				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == true){
+					incrementAdded = false;
 					posi = posi - 1;
 					Debug.Log (posi);
 				}
-			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == false){
+			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == false){
 				posi = posi + 1;
-				increAded1 = true;
+				incrementAdded1 = true;
 			}
-				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == true){
-					increAded1 = false;
+				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == true){
+					incrementAdded1 = false;
 					posi = posi - 1;
 				}
 		}
 			if (AICars.Length == 3){
-			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == false){
+			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == false){
 				posi = posi + 1;
-				increAded = true;
+				incrementAdded = true;
 			}
-				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == true){
-					increAded = false;
+				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == true){
+					incrementAdded = false;
 					posi = posi - 1;
 					Debug.Log (posi);
 				}
-			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == false){
+			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == false){
 				posi = posi + 1;
-				increAded1 = true;
+				incrementAdded1 = true;
 			}
-				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == true){
-					increAded1 = false;
+				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == true){
+					incrementAdded1 = false;
 					posi = posi - 1;
 				}
-			if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2 == false){
+			if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded2 == false){
 				posi = posi + 1;
-				increAded2 = true;
+				incrementAdded2 = true;
 			}
-				else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2 == true){
-					increAded2 = false;
+				else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded2 == true){
+					incrementAdded2 = false;
 					posi = posi - 1;
 				}
 		}
 			if (AICars.Length == 4){
-			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == false){
+			if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == false){
 				posi = posi + 1;
-				increAded = true;
+				incrementAdded = true;
 			}
-				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded == true){
-					increAded = false;
+				else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded == true){
+					incrementAdded = false;
 					posi = posi - 1;
 					Debug.Log (posi);
 				}
-			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == false){
+			if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == false){
 				posi = posi + 1;
-				increAded1 = true;
+				incrementAdded1 = true;
 			}
-				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1 == true){
-					increAded1 = false;
+				else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded1 == true){
+					incrementAdded1 = false;
 					posi = posi - 1;
 				}
-			if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2 == false){
+			if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded2 == false){
 				posi = posi + 1;
-				increAded2 = true;
+				incrementAdded2 = true;
 			}
-				else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2 == true){
-					increAded2 = false;
+				else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded2 == true){
+					incrementAdded2 = false;
 					posi = posi - 1;
 				}
-			if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded3 == false){
+			if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded3 == false){
 				posi = posi + 1;
-				increAded3 = true;
+				incrementAdded3 = true;
 			}
-				else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded3 == true){
-					increAded3 = false;
+				else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && incrementAdded3 == true){
+					incrementAdded3 = false;
 					posi = posi - 1;
 				}
 		}
@@ -183,7 +183,7 @@ public class PlayerPosition : MonoBehaviour {
 				currentWaypoint = 0;
 			// totalWaypointPassed only grows, and Update compares it against the AI totals.
 			totalWaypointPassed++;
-				wrongShwon = false;
+				wrongShown = false;
 		}
 	}
 }
