@@ -743,7 +743,7 @@ public class LevelSelection : MonoBehaviour
         int Coins = PlayerPrefs.GetInt("Cash");
         int EarnLives = 2;
         int Lives = PlayerPrefs.GetInt("Live");
-        if (PlayerPrefs.GetInt("Cash") >= 100)
+        if (PlayerPrefs.GetInt("Cash") >= Cost)
         {
             Coins = Coins - Cost;
             Lives = Lives + EarnLives;
@@ -752,7 +752,7 @@ public class LevelSelection : MonoBehaviour
             CashText.text = PlayerPrefs.GetInt("Cash", 0).ToString();
             LivesText.text = PlayerPrefs.GetInt("Live", 0).ToString();
         }
-        else if(PlayerPrefs.GetInt("Cash") < 100)
+        else if(PlayerPrefs.GetInt("Cash") < Cost)
         {
             StartCoroutine(nameof(NoEnoughCoinsEarnLIves));
         }
